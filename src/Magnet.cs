@@ -1,0 +1,45 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Magnet : MonoBehaviour {
+
+    public GameObject Player;
+    [System.NonSerialized]
+    public static bool magnet = false;
+    [System.NonSerialized]
+    public static bool cekim = false;
+    // Use this for initialization
+    public virtual void Awake() {
+        cekim = false;
+    }
+
+    // Update is called once per frame
+    public virtual void Update()
+    {
+
+        // Looked up every frame so the target follows a respawned Player object.
+        Player = GameObject.Find("Player");
+
+        // Pulls 12% of the remaining distance per frame only while the magnet power is on and this
+        // coin is inside a "malan" area; cekim is shared by all coins.
+        if (magnet && cekim)
+            transform.position = Vector3.Slerp(transform.position, Player.transform.position, 0.12f);
+
+    }
+
+    public virtual void OnTriggerEnter(Collider colls)
+    {
+        if (colls.tag == "malan")
+            cekim = true;
+    }
+
+    public virtual void OnTriggerExit(Collider coll)
+    {
+        if (coll.tag == "malan")
+            cekim = false;
+
+    }
+
+   
+
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class Yildiz : MonoBehaviour {
+
+	private bool y=false;
+	public Transform playert;
+	
+	// Update is called once per frame
+	void Update () {
+		// When this star is hit it moves 18..24 units above the player, at integer x from -9 to 9.
+		int i = Random.Range(18,25);
+		int z = Random.Range(-9,10);
+			
+
+		if(y){
+			transform.position=new Vector3(z, playert.position.y + i ,0.1f);
+			y=false;
+		}
+	}
+	
+	void OnCollisionEnter(Collision col)
+	{
+		
+		if(col.gameObject.tag == "Player" ){
+			y=true;
+				}
+		
+	}
+	
+	
+	
+}
