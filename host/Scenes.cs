@@ -220,11 +220,14 @@ public static class Scenes {
 		GameObject[] booststars = new GameObject[3];
 		for (int i = 0; i < 3; i++) {
 			booststars[i] = Make("booststar" + i, 0, 0, 0, prefabs);
-			Art(booststars[i]);
-			Box(booststars[i], 1, 1, 2);
-			booststars[i].AddComponent<AudioSource>();
-			booststars[i].AddComponent<Yildizdest>().group = true;
-			booststars[i].AddComponent<Destroy>();
+			for (int k = 0; k < 3; k++) {
+				GameObject boostStar = Make("boostyildiz", 2 * k - 2, k * i, 0, booststars[i]);
+				Art(boostStar);
+				Box(boostStar, 1, 1, 2);
+				boostStar.AddComponent<AudioSource>();
+				boostStar.AddComponent<Yildizdest>().group = true;
+				boostStar.AddComponent<Destroy>();
+			}
 		}
 
 		GameObject ttbg = Make("ttbg", 0, 0, 8, cam), pausebg = Make("pausebg", 0, 0, 8, cam), skorbg = Make("skorbg", 0, 0, 8, cam);

@@ -248,22 +248,34 @@ namespace UnityEngine {
 			return o.transform.parent == null ? o : Root(o.transform.parent.gameObject);
 		}
 
+		// Copies an object, its components and its children, as Unity's Instantiate does.
 		internal static GameObject Copy(GameObject original, Vector3 position, Quaternion rotation) {
-			GameObject o = new GameObject(original.name + "(Clone)");
+			List<Component> added = new List<Component>();
+			GameObject o = Copy(original, null, added);
+			o.name = original.name + "(Clone)";
+			o.transform.position = position;
+			o.transform.rotation = rotation;
+			foreach (Component c in added)
+				if (c.gameObject.activeInHierarchy) {
+					c.awoken = true;
+					Send(c, "Awake");
+				}
+			return o;
+		}
+
+		static GameObject Copy(GameObject original, Transform parent, List<Component> added) {
+			GameObject o = new GameObject(original.name);
 			o.tag = original.tag;
 			o.active = original.active;
 			o.components.Clear();
 			foreach (Component c in original.components)
 				o.components.Add(c.Copy(o));
 			o.transform = (Transform)o.GetComponent(typeof(Transform));
-			o.transform.parent = null;
-			o.transform.position = position;
-			o.transform.rotation = rotation;
-			if (o.activeInHierarchy)
-				foreach (Component c in o.components.ToArray()) {
-					c.awoken = true;
-					Send(c, "Awake");
-				}
+			o.transform.parent = parent;
+			added.AddRange(o.components);
+			foreach (GameObject child in objects.ToArray())
+				if (child.transform.parent == original.transform)
+					Copy(child, o.transform, added);
 			return o;
 		}
 

@@ -56,12 +56,13 @@ public static class Play {
 	// The tutorial seen, rocket 0's level (or the chosen one) from the menu, and the tap to start.
 	public static void Fly(string saved = "", int width = 640, int height = 960) {
 		Start("tut=1 " + saved, width, height);
-		Run("press roketsec", "wait 1", "click tts");
+		Run("press roketsec", "wait 1", "click tts", "wait 1");
 	}
 
-	// Puts the ship just below a trigger or a box so that it flies into it in the next frames.
+	// Puts the ship just below a trigger or a box so that it flies into it in the next frame.
 	public static void Below(string name) {
 		Transform ship = At("Player"), target = At(name);
-		ship.position = new Vector3(target.position.x, target.position.y - 1.6f, ship.position.z);
+		float gap = Get<Collider>(name).size.y * target.localScale.y / 2 + 1.1f;
+		ship.position = new Vector3(target.position.x, target.position.y - gap, ship.position.z);
 	}
 }
