@@ -238,7 +238,6 @@ public static class Scenes {
 		GameObject boostsprite = Make("boostsprite", 8, -10, 8, cam);
 		skor s = Make("skor", 0, 0, 0).AddComponent<skor>();
 		s.skorkatsayi = 1;
-		s.skorkatsayiboost = 10;
 		s.x = 0.1f;
 		s.y = 0.02f;
 		s.ymenu = 0.05f;
@@ -313,7 +312,6 @@ public static class Scenes {
 
 		GameObject slowanim = Make("slowanim", -8, -10, 8, cam), slowetraf = Make("slowetraf", -8, -13, 8, cam);
 		SlowDown sd = Make("SlowDown", 0, 0, 0).AddComponent<SlowDown>();
-		sd.slowdownspeed = 10;
 		sd.slowdownsure = 6;
 		sd.yenilenmesure = 10;
 		sd.sdmusic = sd.gameObject.AddComponent<AudioSource>();
