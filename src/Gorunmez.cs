@@ -4,7 +4,7 @@ using UnityEngine;
 public class Gorunmez : MonoBehaviour {
 
     [System.NonSerialized]
-    public static bool y = false;
+    public bool y = false;
 
     public Transform playert;
 
@@ -12,8 +12,7 @@ public class Gorunmez : MonoBehaviour {
     {
         int x = Random.Range(-9, 10);
 
-        // Set by any Gorunmez touching "gileri"; because y is static, every Gorunmez instance
-        // jumps in the same frame.
+        // Set when this pickup touches "gileri" or the Player takes it; only this one jumps.
         if (y)
         {
             transform.position = new Vector3(x, playert.position.y + 800, 0.100f);

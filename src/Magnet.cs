@@ -7,7 +7,7 @@ public class Magnet : MonoBehaviour {
     [System.NonSerialized]
     public static bool magnet = false;
     [System.NonSerialized]
-    public static bool cekim = false;
+    public bool cekim = false;
     // Use this for initialization
     public virtual void Awake() {
         cekim = false;
@@ -21,7 +21,7 @@ public class Magnet : MonoBehaviour {
         Player = GameObject.Find("Player");
 
         // Pulls 12% of the remaining distance per frame only while the magnet power is on and this
-        // coin is inside a "malan" area; cekim is shared by all coins.
+        // coin is inside a "malan" area.
         if (magnet && cekim)
             transform.position = Vector3.Slerp(transform.position, Player.transform.position, 0.12f);
 

@@ -5,7 +5,7 @@ public class Magnetenab : MonoBehaviour {
 
 public SpriteRenderer sren;
 	[System.NonSerialized]
-	public static bool mgt=false;
+	public bool mgt=false;
 	
 	public Transform playert;
 	
@@ -15,8 +15,8 @@ public SpriteRenderer sren;
 		
 		  int x = Random.Range(-9, 10);
 		
-		  // Static flag, so every Magnetenab instance repositions 800 units above the player
-		  // together.
+		  // Set when this pickup touches "gileri" or the Player takes it; only this one repositions
+		  // 800 units above the player.
 		  if(mgt)
  {	  transform.position = new Vector3(x,playert.position.y +800, 0.100f);
 		   mgt = false;	}

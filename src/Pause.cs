@@ -92,8 +92,8 @@ public class Pause : MonoBehaviour {
         if (!TTPlay.touch)
             pausegm.active = true;
 
-        // Held Escape re-pauses every frame while the key is down.
-        if (Input.GetKey(KeyCode.Escape)&& !TTPlay.touch)
+        // Escape pauses once; holding it down does nothing more.
+        if (Input.GetKey(KeyCode.Escape)&& !TTPlay.touch && !pause)
         {
                 pause = true;
                 Time.timeScale = 0;

@@ -50,7 +50,6 @@ public class Player : MonoBehaviour {
 		PlayerRenderer=gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer;
 		exprenderer.enabled=false;
 		magnetanimrenderer.enabled=false;
-		Magnet.cekim=false;
 		Magnet.magnet=false;
 		smooth=5;
 		motion.emit=false;
@@ -255,13 +254,13 @@ public class Player : MonoBehaviour {
 			magnetanim=false;
 		}
 		
-		// A new boost coroutine starts every frame while powerup is true. The first one to finish
-		// after 10 seconds clears powerup for all of them.
+		// One boost coroutine runs while powerup is true; it clears powerup after 10 seconds.
 		if(skor.powerup){
 			Vector3 position=transform.position;
 			position.z=-1.650587f;
 			transform.position=position;
-			StartCoroutine(boost());
+			if(!boosting) StartCoroutine(boost());
+			boosting=true;
 		}
 		
 		// z returns to 0 only when neither boost nor invisibility is active, because both use the
@@ -279,7 +278,7 @@ public class Player : MonoBehaviour {
 		
 	}
 	
-	private bool solt,sagt,solp,sagp;
+	private bool solt,sagt,solp,sagp,boosting;
 	
 	
 	/// <summary>
@@ -331,6 +330,7 @@ public class Player : MonoBehaviour {
 	public IEnumerator boost(){
 		yield return new WaitForSeconds(10);
 		skor.powerup=false;
+		boosting=false;
 		
 	}
 	
@@ -407,7 +407,7 @@ public class Player : MonoBehaviour {
 			magnetanimator.SetBool("bom",true);
 			Magnet.magnet=true;
 			magnetanimrenderer.enabled=true;
-			Magnetenab.mgt=true;
+			((Magnetenab)trigger.GetComponent(typeof(Magnetenab))).mgt=true;
 		}
 		
 		if(trigger.gameObject.tag=="hs" && hide==false ){
@@ -416,7 +416,7 @@ public class Player : MonoBehaviour {
 			exprenderer.enabled=true;
 			hide=true;
 			hider=true;
-			Gorunmez.y=true;
+			((Gorunmez)trigger.GetComponent(typeof(Gorunmez))).y=true;
 		}
 
 		if(trigger.gameObject.tag=="Enemy"){

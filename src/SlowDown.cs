@@ -62,6 +62,7 @@ public class SlowDown : MonoBehaviour {
 			}
 			
 			slowdownsprite.enabled=true;
+			slowetraf.enabled=true;
 			slowanim.enabled=true;
 			slowanimsp.enabled=true;
 			slowetrafsp.enabled=true;

@@ -14,7 +14,7 @@ public class Starcol : MonoBehaviour {
 	{
 		
 		if(trig.tag == "Player" ){
-			Yildizdest.y=true;
+			((Yildizdest)s.GetComponent(typeof(Yildizdest))).y=true;
 		}
 		
 	}

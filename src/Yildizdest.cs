@@ -7,10 +7,12 @@ public class Yildizdest : MonoBehaviour {
 	public GameObject playert;
 	public static float  booster;
 	
+	public static bool boosterbool,magyildiz;
 	/// <summary>
-	/// y is static, so one pickup moves every instance of this star.
+	/// Set when this star is taken or its Starcol band is passed, so only this star moves on. A
+	/// taken group star stays hidden where it is.
 	/// </summary>
-	public static bool boosterbool,y,magyildiz;
+	public bool y;
 	public SpriteRenderer spt;
 	public bool group;
 	
@@ -48,7 +50,7 @@ public class Yildizdest : MonoBehaviour {
 			audio.Play();
 			if(group==true){
 			spt.enabled=false;}
-			y=true;
+			else y=true;
 		}
 		
 		

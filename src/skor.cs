@@ -96,14 +96,21 @@ public static bool btobj;
 	public virtual void  SetHighScore (){
 		
 		// Strict comparisons mean a score equal to an existing entry is never written; each slot
-		// only takes a score below the slot above it, and nothing shifts the old entries down.
-		if(bj > PlayerPrefs.GetInt("HighScore")) PlayerPrefs.SetInt("HighScore", (int)bj);
-		if(bj < PlayerPrefs.GetInt("HighScore") && bj > PlayerPrefs.GetInt("HighScore1")) PlayerPrefs.SetInt("HighScore1", (int)bj);
-		if(bj < PlayerPrefs.GetInt("HighScore1") && bj > PlayerPrefs.GetInt("HighScore2")) PlayerPrefs.SetInt("HighScore2", (int)bj);
-		if(bj < PlayerPrefs.GetInt("HighScore2") && bj > PlayerPrefs.GetInt("HighScore3")) PlayerPrefs.SetInt("HighScore3", (int)bj);
+		// only takes a score below the slot above it, and moves its old entry and those under it
+		// down a slot first.
+		if(bj > PlayerPrefs.GetInt("HighScore")) { HighScoreDown(0); PlayerPrefs.SetInt("HighScore", (int)bj); }
+		if(bj < PlayerPrefs.GetInt("HighScore") && bj > PlayerPrefs.GetInt("HighScore1")) { HighScoreDown(1); PlayerPrefs.SetInt("HighScore1", (int)bj); }
+		if(bj < PlayerPrefs.GetInt("HighScore1") && bj > PlayerPrefs.GetInt("HighScore2")) { HighScoreDown(2); PlayerPrefs.SetInt("HighScore2", (int)bj); }
+		if(bj < PlayerPrefs.GetInt("HighScore2") && bj > PlayerPrefs.GetInt("HighScore3")) { HighScoreDown(3); PlayerPrefs.SetInt("HighScore3", (int)bj); }
 		if(bj < PlayerPrefs.GetInt("HighScore3") && bj > PlayerPrefs.GetInt("HighScore4")) PlayerPrefs.SetInt("HighScore4", (int)bj);
 		PlayerPrefs.SetInt("star", Yildizdest.yildiztoplam);
 
+	}
+	
+	// The entries from slot on move down one slot each; the last one drops off.
+	public virtual void HighScoreDown (int slot){
+		for(int k = 4; k > slot; k--)
+			PlayerPrefs.SetInt("HighScore" + k, PlayerPrefs.GetInt(k == 1 ? "HighScore" : "HighScore" + (k - 1)));
 	}
 	
 	public virtual void Update () {

@@ -18,7 +18,7 @@ public class tutorial : MonoBehaviour {
 	public virtual void Start () {
 	if(!PlayerPrefs.HasKey("tut")) PlayerPrefs.SetInt("tut", 0);
 		
-		a = true;
+		a = PlayerPrefs.GetInt("tut") == 0;
 		
 	}
 	

@@ -55,6 +55,8 @@ public class LevelTests {
 		Assert.Contains("timeScale 1", Show());
 		Run("key Y");
 		Assert.Equal(-1, Saved("HighScore"));
+		Fly();
+		Assert.DoesNotContain("gui 0,0 640x960 \n", Show());
 	}
 
 	[Fact]
@@ -151,6 +153,12 @@ public class LevelTests {
 		List<GameObject> stars = Engine.objects.FindAll(o => o.transform.parent == group.transform);
 		Assert.Equal(3, stars.Count);
 		Assert.Contains("sprite boostsprite progressboost0 ", Show());
+		float regular = At("yildiz").position.y, taken = stars[0].transform.position.y;
+		Below("boostyildiz");
+		Run("wait 2");
+		Assert.False(Get<SpriteRenderer>("boostyildiz").enabled);
+		Assert.Equal(taken, stars[0].transform.position.y);
+		Assert.Equal(regular, At("yildiz").position.y);
 		Run("wait 300");
 		Assert.False(Get<Player>("Player").a);
 		Assert.True(At("Player").position.y > y + 300 * 30 * 0.015f);
@@ -161,21 +169,30 @@ public class LevelTests {
 		Assert.False(skor.powerup);
 		Assert.Equal(0, At("Player").position.z, 2);
 		Assert.True(Yildizdest.boosterbool);
+		Yildizdest.booster = 24;
+		Below("yildiz");
+		Run("wait 2", "touch Boost 1", "wait 60");
+		Assert.True(skor.powerup);
 	}
 
 	[Fact]
 	public void MagnetPullsAStarInItsAreaWhileItLasts() {
 		Fly();
 		Get<Player>("Player").magnetsure = 1;
-		Below("Magnet");
+		GameObject.Instantiate(GameObject.Find("Magnet"), At("Magnet").position - new Vector3(0, 20, 0), Quaternion.identity);
+		Below("Magnet(Clone)");
 		Run("wait 2");
+		Assert.True(At("Magnet(Clone)").position.y > At("Player").position.y + 700);
+		Assert.Equal(60, At("Magnet").position.y);
 		Assert.True(Magnet.magnet);
 		foreach (string part in new[] { "kirmizi", "gucdolmaa", "magnetgorunum" })
 			Assert.Contains("sprite " + part + " ", Show());
-		Assert.True(At("Magnet").position.y > At("Player").position.y + 700);
+		GameObject.Instantiate(GameObject.Find("yildiz"), At("Player").position + new Vector3(0, 30, 0.1f), Quaternion.identity);
+		float far = At("yildiz(Clone)").position.y;
 		At("yildiz").position = At("Player").position + new Vector3(2, 4, 0.1f);
 		Run("wait 12");
 		Assert.Contains(" X 1\n", Show());
+		Assert.Equal(far, At("yildiz(Clone)").position.y);
 		Run("wait 60");
 		Assert.False(Magnet.magnet);
 		Assert.DoesNotContain("sprite kirmizi ", Show());
@@ -188,13 +205,15 @@ public class LevelTests {
 	public void InvisibilityLetsObstaclesPassForItsTime() {
 		Fly();
 		Get<Player>("Player").gorunmezliksure = 2;
-		Below("hs");
+		GameObject.Instantiate(GameObject.Find("hs"), At("hs").position - new Vector3(0, 20, 0), Quaternion.identity);
+		Below("hs(Clone)");
 		Run("wait 2");
 		Assert.Equal(-1.65f, At("Player").position.z, 2);
 		Assert.Equal("playerhide", Get<SpriteRenderer>("Player").sprite.name);
 		Assert.Contains("sprite mavi ", Show());
 		Assert.Contains("sprite gucdolma ", Show());
-		Assert.True(At("hs").position.y > At("Player").position.y + 700);
+		Assert.True(At("hs(Clone)").position.y > At("Player").position.y + 700);
+		Assert.Equal(110, At("hs").position.y);
 		Crash();
 		Assert.False(Get<Player>("Player").a);
 		Run("wait 70");
@@ -217,6 +236,7 @@ public class LevelTests {
 		NoPlatforms();
 		Run("wait 60");
 		Assert.True(SlowDown.slowcomp);
+		Assert.True(slow.slowetraf.enabled);
 		Run("touch slowcol 1");
 		Assert.True(SlowDown.sd);
 		Assert.Equal(10, Get<Player>("Player").hiz);
@@ -291,18 +311,19 @@ public class LevelTests {
 	}
 
 	[Fact]
-	public void HighScoresTakeABetterScoreInItsOwnSlotWithoutShifting() {
+	public void HighScoresTakeABetterScoreInItsSlotAndMoveTheRestDown() {
 		Fly("HighScore=1000 HighScore1=100 HighScore2=10");
 		skor.bj = 500;
 		Crash();
 		Assert.Equal(1000, Saved("HighScore"));
 		Assert.InRange(Saved("HighScore1"), 500, 520);
-		Assert.Equal(10, Saved("HighScore2"));
+		Assert.Equal(100, Saved("HighScore2"));
+		Assert.Equal(10, Saved("HighScore3"));
 		Fly("HighScore=1000");
 		skor.bj = 2000;
 		Crash();
 		Assert.InRange(Saved("HighScore"), 2000, 2020);
-		Assert.Equal(0, Saved("HighScore1"));
+		Assert.Equal(1000, Saved("HighScore1"));
 	}
 
 	[Fact]
