@@ -465,6 +465,9 @@ public class Player : MonoBehaviour {
 		this.transform.active=true;
 		skor.over=false;
 		PlatformSpawn.snb=false;
+		hider=false;
+		magnt=false;
+		skor.powerup=false;
 	}
 	
 	/// <summary>

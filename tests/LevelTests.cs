@@ -330,6 +330,8 @@ public class LevelTests {
 	public void RestartAfterGameOverLoadsTheSameLevelAfresh() {
 		Start("tut=1 u1=1");
 		Run("press next", "press roketsec", "wait 1", "click tts");
+		Below("Magnet");
+		Run("wait 2");
 		Crash();
 		Run("click restart", "wait 1");
 		Assert.Equal("Roket8", Engine.scene);
@@ -337,6 +339,7 @@ public class LevelTests {
 		Assert.Contains(" tscreen\n", Show());
 		Assert.Equal(0, At("Player").position.y);
 		Assert.Equal(0, skor.bj);
+		Assert.DoesNotContain("sprite gucdolmaa ", Show());
 	}
 
 	[Fact]
