@@ -86,14 +86,12 @@ public class Menu : MonoBehaviour {
 		if(PlayerPrefs.GetInt("lang") == 0)
 		{
 		
-		int s = 1;
 		Color x = tr.color;
-		x.a = s;
+		x.a = 1;
 		tr.color = x;
 		
-		float y = 0.5f;
 		Color z = eng.color;
-		z.a = y;
+		z.a = 0.5f;
 		eng.color = z;
 		
 		  for(int k = 0; k < langtr.Length ; k++)
@@ -114,14 +112,12 @@ public class Menu : MonoBehaviour {
 		{
 		
 		
-		float y = 0.5f;
 		Color z = tr.color;
-		z.a = y;
+		z.a = 0.5f;
 		tr.color = z;
 		
-		int s = 1;
 		Color x = eng.color;
-		x.a = s;
+		x.a = 1;
 		eng.color = x;
 		
 		  for(int j = 0; j < langeng.Length; j++)
@@ -164,14 +160,12 @@ public class Menu : MonoBehaviour {
         {
 
 
-            int s = 1;
             Color x = tr.color;
-            x.a = s;
+            x.a = 1;
             tr.color = x;
 
-            float y = 0.5f;
             Color z = eng.color;
-            z.a = y;
+            z.a = 0.5f;
             eng.color = z;
 
             for (int k = 0; k < langtr.Length; k++)
@@ -197,14 +191,12 @@ public class Menu : MonoBehaviour {
         // Acts only when switching from Turkish.
         if (PlayerPrefs.GetInt("lang") == 0)
         {
-            int s = 1;
             Color x = eng.color;
-            x.a = s;
+            x.a = 1;
             eng.color = x;
 
-            float y = 0.5f;
             Color z = tr.color;
-            z.a = y;
+            z.a = 0.5f;
             tr.color = z;
 
             for (int k = 0; k < langeng.Length; k++)

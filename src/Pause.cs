@@ -25,7 +25,7 @@ public class Pause : MonoBehaviour {
     // Update is called once per frame
     public virtual void Update()
     {
-        RaycastHit hit = new RaycastHit();
+        RaycastHit hit;
 
         // Buttons are scene colliders hit by a ray up to 100 units from the main camera.
         Ray r = Camera.main.ScreenPointToRay(Input.mousePosition);

@@ -143,7 +143,6 @@ public class Player : MonoBehaviour {
 			// both sides, whichever zone it began in.
 			foreach(Touch t in Input.touches){
 				RaycastHit hit;
-				hit = new RaycastHit();
 				Ray ray = Camera.main.ScreenPointToRay(t.position);
 				if(Physics.Raycast(ray,out hit,1000) && hit.transform.name=="sol" ){
 					if(t.phase == TouchPhase.Began || t.phase==TouchPhase.Moved)

@@ -110,7 +110,6 @@ public class SlowDown : MonoBehaviour {
 		
 		foreach(Touch t in Input.touches){
 			RaycastHit hit;
-			hit = new RaycastHit();
 			Ray ray = Camera.main.ScreenPointToRay(t.position);
 			
 			// Only a touch that begins on the button counts, and only when charged; slowcomp is

@@ -19,7 +19,6 @@ public class TTPlay : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		RaycastHit hit;
-		hit = new RaycastHit();
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		// Starts on mouse-button release over "tts". On mobile this relies on Unity's
 		// touch-to-mouse emulation.

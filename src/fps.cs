@@ -8,7 +8,7 @@ public class fps : MonoBehaviour {
 	private float timeleft;
 	 
 	public virtual void Start() {
-		if(!(Object)guiText) {
+		if(!guiText) {
 			print("FramesPerSecond needs a GUIText component!");
 			enabled = false;
 			return;
