@@ -1,13 +1,9 @@
 using UnityEngine;
 
-[System.Serializable]
 public class Arkaplantasima : MonoBehaviour {
 
-    [System.NonSerialized]
     public static bool bg1 = false;
-    [System.NonSerialized]
     public static bool bg2 = false;
-    [System.NonSerialized]
     public static bool bg3 = false;
 
     public Transform a1;

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class Destroy : MonoBehaviour
 {
 

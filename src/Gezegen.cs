@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class Gezegen : MonoBehaviour {
 
     public Sprite[] gezegenler;

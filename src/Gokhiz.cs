@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class Gokhiz : MonoBehaviour {
 
   public virtual void Update()

@@ -1,13 +1,11 @@
 using UnityEngine;
 using System.Collections;
 
-[System.Serializable]
 public class Goktasi : MonoBehaviour
 {
     public int sn = 0;
     public bool g;
     public Transform playert;
-    [System.NonSerialized]
     public static bool xs=false;
 	// Use this for initialization
     public virtual void Start () {

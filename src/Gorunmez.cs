@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class Gorunmez : MonoBehaviour {
 
     [System.NonSerialized]

@@ -1,10 +1,8 @@
 using UnityEngine;
 
-[System.Serializable]
 public class Magnet : MonoBehaviour {
 
     public GameObject Player;
-    [System.NonSerialized]
     public static bool magnet = false;
     [System.NonSerialized]
     public bool cekim = false;

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class Magnetenab : MonoBehaviour {
 
 public SpriteRenderer sren;

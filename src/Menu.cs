@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class Menu : MonoBehaviour {
    
     public Transform highcod;
@@ -34,7 +33,6 @@ public class Menu : MonoBehaviour {
     public Transform roketsecmeesccol;
     public Transform modsecmeesccol;
 	
-	[System.NonSerialized]
 	public static bool sound;
 	
 		bool soundsy=false;

@@ -1,9 +1,7 @@
 using UnityEngine;
 
-[System.Serializable]
 public class Parasistem : MonoBehaviour
 {
-    [System.NonSerialized]
     public static int ypara = 0;
     // Update is called once per frame
     public virtual void Update()

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class Pause : MonoBehaviour {
     public Texture2D pauses;
     public Texture2D resumes;

@@ -1,12 +1,10 @@
 using UnityEngine;
 
-[System.Serializable]
 public class PlatformSpawn : MonoBehaviour {
 
     public GameObject p1;
     public GameObject p2;
     public GameObject p3;
-	[System.NonSerialized]
 	public static bool snb = false;
     // Use this for initialization
     public virtual void Start () {

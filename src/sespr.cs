@@ -1,8 +1,6 @@
 using UnityEngine;
-using System;
 
 public class sespr : MonoBehaviour {
-	[NonSerialized]
 public static bool ses;
 	
 		public virtual void Update () {

@@ -1,10 +1,8 @@
 using UnityEngine;
 using System.Collections;
-using System;
 
 public class skor : MonoBehaviour {
 
-	[NonSerialized]
 public static float bj;
 		public int skorkatsayi;
 		public int skorkatsayiboost;
@@ -33,9 +31,7 @@ public static float bj;
 		public bool gameov = false;
 		public float gmx;
 		public float gmy;
-		[NonSerialized]
 public static bool over;
-		[NonSerialized]
 public static bool skortab = false;
 		public bool skors;
 		public GameObject rs;
@@ -52,7 +48,6 @@ public static bool skortab = false;
 		public float Ratio = 320.0f;
 		
 		public string loadinglevel; //Set in Inspector
-		[NonSerialized]
 public static bool powerup;
 		public GameObject[] booststars;
 		
@@ -67,7 +62,6 @@ public static bool powerup;
 		public SpriteRenderer boostdoldu;
 		public AudioSource boostsound;
 		
-		[NonSerialized]
 public static bool btobj;
 		
 		private bool pbo;
@@ -208,8 +202,8 @@ public static bool btobj;
 		
 			// Chosen every frame whether or not a boost fires: i picks one of three star prefabs,
 			// z an x position from -5 to 4.
-			int i = UnityEngine.Random.Range(0, 3);
-			int z = UnityEngine.Random.Range(-5, 5);
+			int i = Random.Range(0, 3);
+			int z = Random.Range(-5, 5);
 		
 		foreach(Touch touch in Input.touches)
   {
