@@ -7,15 +7,15 @@ public class Destroy : MonoBehaviour
     /// <summary>
     /// Matches by object name only, so the line must be named exactly "DestroyLine".
     /// </summary>
-    public virtual void OnCollisionEnter(Collision colw)
+    public virtual void OnCollisionEnter(Collision col)
     {
-        if (colw.gameObject.name == "DestroyLine")
+        if (col.gameObject.name == "DestroyLine")
             Destroy(gameObject);
     }
 
-    public virtual void OnTriggerEnter(Collider colq)
+    public virtual void OnTriggerEnter(Collider col)
     {
-        if (colq.gameObject.name == "DestroyLine")
+        if (col.gameObject.name == "DestroyLine")
             Destroy(gameObject);
     }
 

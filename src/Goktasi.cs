@@ -19,13 +19,13 @@ public class Goktasi : MonoBehaviour
         // rotation -25..24.
         sn = Random.Range(10, 20);
         int x = Random.Range(-9, 10);
-        int y = Random.Range(-25, 25);
+        int angle = Random.Range(-25, 25);
 
         if (g)
         { 
                 
             transform.position = new Vector3(x, playert.position.y + 50, 2);
-            transform.Rotate(0, 0, y);
+            transform.Rotate(0, 0, angle);
 
             // At x == 0 xs keeps its previous value.
             if (x > 0)

@@ -25,15 +25,15 @@ public class Magnet : MonoBehaviour {
 
     }
 
-    public virtual void OnTriggerEnter(Collider colls)
+    public virtual void OnTriggerEnter(Collider col)
     {
-        if (colls.tag == "malan")
+        if (col.tag == "malan")
             cekim = true;
     }
 
-    public virtual void OnTriggerExit(Collider coll)
+    public virtual void OnTriggerExit(Collider col)
     {
-        if (coll.tag == "malan")
+        if (col.tag == "malan")
             cekim = false;
 
     }

@@ -84,13 +84,13 @@ public class Menu : MonoBehaviour {
 		if(PlayerPrefs.GetInt("lang") == 0)
 		{
 		
-		Color x = tr.color;
-		x.a = 1;
-		tr.color = x;
+		Color on = tr.color;
+		on.a = 1;
+		tr.color = on;
 		
-		Color z = eng.color;
-		z.a = 0.5f;
-		eng.color = z;
+		Color off = eng.color;
+		off.a = 0.5f;
+		eng.color = off;
 		
 		  for(int k = 0; k < langtr.Length ; k++)
         {	
@@ -110,13 +110,13 @@ public class Menu : MonoBehaviour {
 		{
 		
 		
-		Color z = tr.color;
-		z.a = 0.5f;
-		tr.color = z;
+		Color off = tr.color;
+		off.a = 0.5f;
+		tr.color = off;
 		
-		Color x = eng.color;
-		x.a = 1;
-		eng.color = x;
+		Color on = eng.color;
+		on.a = 1;
+		eng.color = on;
 		
 		  for(int j = 0; j < langeng.Length; j++)
         {	
@@ -158,13 +158,13 @@ public class Menu : MonoBehaviour {
         {
 
 
-            Color x = tr.color;
-            x.a = 1;
-            tr.color = x;
+            Color on = tr.color;
+            on.a = 1;
+            tr.color = on;
 
-            Color z = eng.color;
-            z.a = 0.5f;
-            eng.color = z;
+            Color off = eng.color;
+            off.a = 0.5f;
+            eng.color = off;
 
             for (int k = 0; k < langtr.Length; k++)
             {
@@ -189,13 +189,13 @@ public class Menu : MonoBehaviour {
         // Acts only when switching from Turkish.
         if (PlayerPrefs.GetInt("lang") == 0)
         {
-            Color x = eng.color;
-            x.a = 1;
-            eng.color = x;
+            Color on = eng.color;
+            on.a = 1;
+            eng.color = on;
 
-            Color z = tr.color;
-            z.a = 0.5f;
-            tr.color = z;
+            Color off = tr.color;
+            off.a = 0.5f;
+            tr.color = off;
 
             for (int k = 0; k < langeng.Length; k++)
             {

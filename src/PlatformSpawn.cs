@@ -8,35 +8,35 @@ public class PlatformSpawn : MonoBehaviour {
 	public static bool snb = false;
     // Use this for initialization
     public virtual void Start () {
-        int x = Random.Range(-9, 10);
+        int x1 = Random.Range(-9, 10);
 
         // Random.Range gives -9..9; ±7 is moved to ±8, so those two columns are never used.
-        if (x == -7)
-            x = -8;
+        if (x1 == -7)
+            x1 = -8;
 
-        if (x == 7)
-            x = 8;
+        if (x1 == 7)
+            x1 = 8;
 
-        int y = Random.Range(-9, 10);
+        int x2 = Random.Range(-9, 10);
 
-        if (y == -7)
-            y = -8;
+        if (x2 == -7)
+            x2 = -8;
 
-        if (y == 7)
-            y = 8;
+        if (x2 == 7)
+            x2 = 8;
 
-        int z = Random.Range(-9, 10);
+        int x3 = Random.Range(-9, 10);
 
-        if (z == -7)
-            z = -8;
+        if (x3 == -7)
+            x3 = -8;
 
-        if (z == 7)
-            z = 8;
+        if (x3 == 7)
+            x3 = 8;
 
         // Start places only x; each platform keeps its scene height.
-        p1.transform.position = new Vector3(x, p1.transform.position.y, 1.58746f);
-        p2.transform.position = new Vector3(y, p2.transform.position.y, 1.58746f);
-        p3.transform.position = new Vector3(z, p3.transform.position.y, 1.58746f);
+        p1.transform.position = new Vector3(x1, p1.transform.position.y, 1.58746f);
+        p2.transform.position = new Vector3(x2, p2.transform.position.y, 1.58746f);
+        p3.transform.position = new Vector3(x3, p3.transform.position.y, 1.58746f);
     }
 	
 	// Update is called once per frame

@@ -366,8 +366,8 @@ public class Player : MonoBehaviour {
 	/// Enemy contact through either collision or trigger follows the same crash path, so both
 	/// handlers must stay the same.
 	/// </summary>
-	void OnCollisionEnter(Collision colw){
-		if(colw.gameObject.tag=="Enemy"){
+	void OnCollisionEnter(Collision col){
+		if(col.gameObject.tag=="Enemy"){
 			magnetgorunum.enabled=false;
 			patlama.transform.active=true;
 			animator.SetBool("patlama",true);

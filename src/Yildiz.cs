@@ -9,11 +9,11 @@ public class Yildiz : MonoBehaviour {
 	void Update () {
 		// When this star is hit it moves 18..24 units above the player, at integer x from -9 to 9.
 		int i = Random.Range(18,25);
-		int z = Random.Range(-9,10);
+		int x = Random.Range(-9,10);
 			
 
 		if(y){
-			transform.position=new Vector3(z, playert.position.y + i ,0.1f);
+			transform.position=new Vector3(x, playert.position.y + i ,0.1f);
 			y=false;
 		}
 	}

@@ -26,11 +26,11 @@ public class Yildizdest : MonoBehaviour {
 		
 	// Repositions 40..44 units above the player, at integer x from -9 to 9.
 	int i = Random.Range(40,45);
-	int z = Random.Range(-9,10);
+	int x = Random.Range(-9,10);
 			
 
 		if(y){
-			transform.position=new Vector3( z, playert.transform.position.y + i, 0.1f);	
+			transform.position=new Vector3( x, playert.transform.position.y + i, 0.1f);	
 			y=false;
 		}
 		

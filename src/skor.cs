@@ -201,9 +201,9 @@ public static bool btobj;
 			}
 		
 			// Chosen every frame whether or not a boost fires: i picks one of three star prefabs,
-			// z an x position from -5 to 4.
+			// starx an x position from -5 to 4.
 			int i = Random.Range(0, 3);
-			int z = Random.Range(-5, 5);
+			int starx = Random.Range(-5, 5);
 		
 		foreach(Touch touch in Input.touches)
   {
@@ -217,7 +217,7 @@ public static bool btobj;
 		            Yildizdest.booster=0;
 		            Yildizdest.boosterbool=false;
 		           // Stars spawn 35 units above pt so they appear ahead of the player.
-		           Instantiate(booststars[i], new Vector3(z, pt.position.y + 35, 0), Quaternion.identity);
+		           Instantiate(booststars[i], new Vector3(starx, pt.position.y + 35, 0), Quaternion.identity);
 		          		starins=false;
 		           
 				}
