@@ -458,7 +458,7 @@ public class Player : MonoBehaviour {
 		patlama.transform.active=false;
 		gm=false;
 		Yildizdest.yildiztoplam=0;
-		skor.bj=0;
+		skor.score=0;
 		sa.transform.active=true;
 		so.transform.active=true;
 		this.transform.active=true;

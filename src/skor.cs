@@ -3,7 +3,7 @@ using System.Collections;
 
 public class skor : MonoBehaviour {
 
-public static float bj;
+public static float score;
 		public int skorkatsayi;
 		public int skorkatsayiboost;
 		public float x;
@@ -92,11 +92,11 @@ public static bool btobj;
 		// Strict comparisons mean a score equal to an existing entry is never written; each slot
 		// only takes a score below the slot above it, and moves its old entry and those under it
 		// down a slot first.
-		if(bj > PlayerPrefs.GetInt("HighScore")) { HighScoreDown(0); PlayerPrefs.SetInt("HighScore", (int)bj); }
-		if(bj < PlayerPrefs.GetInt("HighScore") && bj > PlayerPrefs.GetInt("HighScore1")) { HighScoreDown(1); PlayerPrefs.SetInt("HighScore1", (int)bj); }
-		if(bj < PlayerPrefs.GetInt("HighScore1") && bj > PlayerPrefs.GetInt("HighScore2")) { HighScoreDown(2); PlayerPrefs.SetInt("HighScore2", (int)bj); }
-		if(bj < PlayerPrefs.GetInt("HighScore2") && bj > PlayerPrefs.GetInt("HighScore3")) { HighScoreDown(3); PlayerPrefs.SetInt("HighScore3", (int)bj); }
-		if(bj < PlayerPrefs.GetInt("HighScore3") && bj > PlayerPrefs.GetInt("HighScore4")) PlayerPrefs.SetInt("HighScore4", (int)bj);
+		if(score > PlayerPrefs.GetInt("HighScore")) { HighScoreDown(0); PlayerPrefs.SetInt("HighScore", (int)score); }
+		if(score < PlayerPrefs.GetInt("HighScore") && score > PlayerPrefs.GetInt("HighScore1")) { HighScoreDown(1); PlayerPrefs.SetInt("HighScore1", (int)score); }
+		if(score < PlayerPrefs.GetInt("HighScore1") && score > PlayerPrefs.GetInt("HighScore2")) { HighScoreDown(2); PlayerPrefs.SetInt("HighScore2", (int)score); }
+		if(score < PlayerPrefs.GetInt("HighScore2") && score > PlayerPrefs.GetInt("HighScore3")) { HighScoreDown(3); PlayerPrefs.SetInt("HighScore3", (int)score); }
+		if(score < PlayerPrefs.GetInt("HighScore3") && score > PlayerPrefs.GetInt("HighScore4")) PlayerPrefs.SetInt("HighScore4", (int)score);
 		PlayerPrefs.SetInt("star", Yildizdest.yildiztoplam);
 
 	}
@@ -151,8 +151,8 @@ public static bool btobj;
 			if(skors){
 			// skorsan re-arms skors after 0.1 s, so the score rises by skorkatsayi (or 10 during a
 			// boost) about ten times per second.
-			if(powerup == false) bj=bj+skorkatsayi;
-			if(powerup == true)bj=bj+10;
+			if(powerup == false) score=score+skorkatsayi;
+			if(powerup == true)score=score+10;
 			skors = false;	
 			StartCoroutine(skorsan());
 			
@@ -161,13 +161,13 @@ public static bool btobj;
 			text.fontSize= (int)fontSize;
 			st.fontSize= (int)fontSize+20;
 			if(skortab){
-			bj = bj + 40;
+			score = score + 40;
 			
 			skortab=false;
 			}	
 			
-			 // Rounding keeps bj whole so the (int) casts in SetHighScore and the labels agree.
-			 bj = Mathf.Round(bj);
+			 // Rounding keeps score whole so the (int) casts in SetHighScore and the labels agree.
+			 score = Mathf.Round(score);
 			// Runs every frame while over is set, so stars are rewritten to PlayerPrefs
 			// repeatedly.
 			if(over) SetHighScore();
@@ -275,7 +275,7 @@ public static bool btobj;
 	if(Time.timeScale == 1){
 		GUI.Label(new Rect (Screen.width * 0, Screen.height * 0, Screen.width / 10,Screen.height /10),yildiz);
 		GUI.Label(new Rect((Screen.width * x), (Screen.height * y), Screen.width, Screen.height), "X " + Yildizdest.yildiztoplam, text);
-		GUI.Label(new Rect((Screen.width * 0), (Screen.height * ymenu), Screen.width, Screen.height), "" + bj, st);
+		GUI.Label(new Rect((Screen.width * 0), (Screen.height * ymenu), Screen.width, Screen.height), "" + score, st);
 		
 		}
 		
@@ -287,7 +287,7 @@ public static bool btobj;
 		if(PlayerPrefs.GetInt("lang") == 1)GUI.Label(new Rect(Screen.width * skormenux, Screen.height * skormenuy, (Screen.width / 1.3f),Screen.height / 1.3f),skormenu);
 			if(PlayerPrefs.GetInt("lang") == 0)GUI.Label(new Rect(Screen.width * skormenux, Screen.height * skormenuy, (Screen.width / 1.3f),Screen.height / 1.3f),skormenutr);
 		
-			GUI.Label(new Rect((Screen.width * xt1), (Screen.height * yt1), Screen.width, Screen.height), "" + bj, text);
+			GUI.Label(new Rect((Screen.width * xt1), (Screen.height * yt1), Screen.width, Screen.height), "" + score, text);
 		GUI.Label(new Rect((Screen.width * xt2), (Screen.height * yt2), Screen.width, Screen.height), "" + Yildizdest.yildiztoplam, text);
 		GUI.Label(new Rect((Screen.width * xt3), (Screen.height * yt3), Screen.width, Screen.height), "" + PlayerPrefs.GetInt("HighScore"), text);
 			if(gameov && PlayerPrefs.GetInt("lang") == 1) GUI.Label(new Rect (Screen.width * gmx, Screen.height * gmy, (Screen.width / 1.4f),Screen.height),gameover);

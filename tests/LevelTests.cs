@@ -117,13 +117,13 @@ public class LevelTests {
 	public void ScoreRisesAndAStarAddsFortyAndMovesOn() {
 		Fly();
 		Run("wait 30");
-		Assert.InRange(skor.bj, 3, 6);
+		Assert.InRange(skor.score, 3, 6);
 		Assert.Contains(" X 0\n", Show());
-		float score = skor.bj;
+		float score = skor.score;
 		Below("yildiz");
 		Run("wait 2");
 		Assert.Contains(" X 1\n", Show());
-		Assert.InRange(skor.bj, score + 40, score + 42);
+		Assert.InRange(skor.score, score + 40, score + 42);
 		Assert.InRange(At("yildiz").position.y - At("Player").position.y, 39, 45);
 		Assert.Equal(At("yildiz").position.y, At("Starcol").position.y, 3);
 		Transform star = At("yildiz");
@@ -298,7 +298,7 @@ public class LevelTests {
 		Assert.Contains("timeScale 0", screen);
 		foreach (string texture in new[] { "restart", "skormenu", "gameover" })
 			Assert.Contains(" " + texture + "\n", screen);
-		int score = (int)skor.bj;
+		int score = (int)skor.score;
 		Assert.Contains(" " + score + "\n", screen);
 		Assert.Null(GameObject.Find("Player"));
 		Assert.NotNull(GameObject.Find("restart"));
@@ -313,14 +313,14 @@ public class LevelTests {
 	[Fact]
 	public void HighScoresTakeABetterScoreInItsSlotAndMoveTheRestDown() {
 		Fly("HighScore=1000 HighScore1=100 HighScore2=10");
-		skor.bj = 500;
+		skor.score = 500;
 		Crash();
 		Assert.Equal(1000, Saved("HighScore"));
 		Assert.InRange(Saved("HighScore1"), 500, 520);
 		Assert.Equal(100, Saved("HighScore2"));
 		Assert.Equal(10, Saved("HighScore3"));
 		Fly("HighScore=1000");
-		skor.bj = 2000;
+		skor.score = 2000;
 		Crash();
 		Assert.InRange(Saved("HighScore"), 2000, 2020);
 		Assert.Equal(1000, Saved("HighScore1"));
@@ -338,7 +338,7 @@ public class LevelTests {
 		Assert.Contains("timeScale 0", Show());
 		Assert.Contains(" tscreen\n", Show());
 		Assert.Equal(0, At("Player").position.y);
-		Assert.Equal(0, skor.bj);
+		Assert.Equal(0, skor.score);
 		Assert.DoesNotContain("sprite gucdolmaa ", Show());
 	}
 
