@@ -54,7 +54,7 @@ public class Player : MonoBehaviour {
 		smooth=5;
 		motion.emit=false;
 		for(int i=0;i<ignorecolliders.Length;i++)
-		Physics.IgnoreCollision(ignorecolliders[i],(collider));
+		Physics.IgnoreCollision(ignorecolliders[i],collider);
 		
 		
 		
